@@ -321,7 +321,7 @@ namespace webResolucion
 
                     List oList = context.Web.Lists.GetByTitle(strList);
                     CamlQuery camlQuery = CamlQuery.CreateAllItemsQuery(1);
-                    ListItemCollection listItems = oList.GetItems(camlQuery);
+                    Microsoft.SharePoint.Client.ListItemCollection listItems = oList.GetItems(camlQuery);
                     context.Load(listItems);
                     context.ExecuteQuery();
                     foreach (Microsoft.SharePoint.Client.ListItem oListItem in listItems)
