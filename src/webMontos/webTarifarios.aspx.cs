@@ -374,12 +374,12 @@ namespace webMontos
 
                 dst = (Session["_dstMontosTarifarios"] as DataSet);
 
-                DropDownList dpdBloque = (DropDownList)dgvConsumoxCat.Rows[dt].FindControl("dpdBloque");
-                TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAcudt");
-                TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAlctd");
-
                 if (dgvConsumoxCat.EditIndex >= 0)
                 {
+                    DropDownList dpdBloque = (DropDownList)dgvConsumoxCat.Rows[dt].FindControl("dpdBloque");
+                    TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAcudt");
+                    TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAlctd");
+
                     if (ValidaFilaEdicion(dt))
                         return;
 
@@ -406,16 +406,16 @@ namespace webMontos
                         txtMontoAlctd.Focus();
                         return;
                     }
+
+                    dst.Tables[0].Rows[dt][4] = Convert.ToString(dpdBloque.SelectedValue.ToString());
+                    dst.Tables[0].Rows[dt][6] = Convert.ToString(txtMontoAcudt.Text);
+                    dst.Tables[0].Rows[dt][7] = Convert.ToString(txtMontoAlctd.Text);
                 }
 
                 foreach (DataRow dr in dst.Tables[0].Rows)
                 {
                     dr["NOMBRECATEGORIA"] = dpdCategorias.SelectedValue;
                 }
-
-                dst.Tables[0].Rows[dt][4] = Convert.ToString(dpdBloque.SelectedValue.ToString());
-                dst.Tables[0].Rows[dt][6] = Convert.ToString(txtMontoAcudt.Text);
-                dst.Tables[0].Rows[dt][7] = Convert.ToString(txtMontoAlctd.Text);
 
                 dst.Tables[0].AcceptChanges();
 
