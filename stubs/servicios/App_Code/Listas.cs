@@ -7,10 +7,15 @@ public static class Listas
 {
     private static readonly object _candado = new object();
 
+    private static string Archivo(string titulo)
+    {
+        return HttpContext.Current.Server.MapPath("~/App_Data/listas/" + titulo + ".xml");
+    }
+
     private static XmlDocument Cargar(string titulo)
     {
         XmlDocument doc = new XmlDocument();
-        doc.Load(HttpContext.Current.Server.MapPath("~/App_Data/listas/" + titulo + ".xml"));
+        doc.Load(Archivo(titulo));
         return doc;
     }
 
@@ -43,7 +48,7 @@ public static class Listas
                     doc.DocumentElement.RemoveChild(elemento);
                 }
             }
-            doc.Save(HttpContext.Current.Server.MapPath("~/App_Data/listas/" + titulo + ".xml"));
+            doc.Save(Archivo(titulo));
         }
     }
 }
