@@ -38,7 +38,7 @@ namespace webBloques
                 //Obtener la resolucion de la base de datos y mostrarla
                 ObtieneResolucion();                            
                 ConsultarBloqueConsumo();                
-                Application["_dstBloques"] = ws.wmGetBloqueConsumo();
+                Session["_dstBloques"] = ws.wmGetBloqueConsumo();
             }
         }
 
@@ -116,7 +116,7 @@ namespace webBloques
         {
             pEstado.Visible = false;
             ConsultarBloqueConsumo();
-            Application["_dstBloques"] = ws.wmGetBloqueConsumo();
+            Session["_dstBloques"] = ws.wmGetBloqueConsumo();
             linkNuevo.Visible = true;
         }
         /// <summary>
@@ -138,14 +138,14 @@ namespace webBloques
             try
             {                
                 pEstado.Visible = false;
-                //Obtiene los datos de la aplicación
-                dst = (DataSet)Application["_dstBloques"];
+                //Obtiene los datos de la sesión
+                dst = (DataSet)Session["_dstBloques"];
                 //Cambia la forma de cancelación de las filas
-                Application["_modoCancelar"] = 2; 
+                Session["_modoCancelar"] = 2; 
                 //Agrega una nueva fila y se pone en modo edición
                 dst.Tables[0].Rows.Add();
-                //Guarda los datos en la aplicación nuevamente                
-                Application["_dstBloques"] = dst;
+                //Guarda los datos en la sesión nuevamente                
+                Session["_dstBloques"] = dst;
                 dgvBloqueConsumo.DataSource = dst.Tables[0];
                 int celda = this.dgvBloqueConsumo.Rows.Count;
                 dgvBloqueConsumo.EditIndex = celda;
@@ -169,7 +169,7 @@ namespace webBloques
             try
             {
                 pEstado.Visible = false;
-                dst = (DataSet)Application["_dstBloques"];
+                dst = (DataSet)Session["_dstBloques"];
                 //Valida que ninguna fila de los controles este vacía
                 if (ValidaFilaEdicion(fila))
                 {                    
@@ -186,14 +186,14 @@ namespace webBloques
                 dst.Tables[0].Rows[fila][3] = Convert.ToInt32(txtRango.Text);
 
                 dst.Tables[0].AcceptChanges();
-                Application["_dstBloques"] = dst;
+                Session["_dstBloques"] = dst;
 
                 //Sale del modo edición
                 dgvBloqueConsumo.EditIndex = -1;
                 dgvBloqueConsumo.DataSource = dst.Tables[0];
                 dgvBloqueConsumo.DataBind();
                 //Indica que se puede cancelar para no borrar datos importantes
-                Application["_modoCancelar"] = 1;
+                Session["_modoCancelar"] = 1;
                 linkNuevo.Visible = true;
             }
             catch (Exception)
@@ -210,15 +210,15 @@ namespace webBloques
         protected void dgvBloqueConsumo_EditarRegistro(object sender, GridViewEditEventArgs e)
         {
             //Indica cómo se realiza el evento cancelar del dagrid (Cancela siguendo TODOS los pasos)
-            int modoCancelar = Convert.ToInt32(Application["_modoCancelar"]);
+            int modoCancelar = Convert.ToInt32(Session["_modoCancelar"]);
             try
             {
                 //reinicia el datagrid y activa la fila
                 dgvBloqueConsumo.EditIndex = -1;
                 pEstado.Visible = false;
                 dgvBloqueConsumo.EditIndex = e.NewEditIndex;
-                //Obtiene los datos de la aplicación
-                dst = (DataSet)Application["_dstBloques"];
+                //Obtiene los datos de la sesión
+                dst = (DataSet)Session["_dstBloques"];
                 if ((modoCancelar == 2) && (!linkNuevo.Visible))
                 {   //Realiza la cancelación paso a paso y borra la ultima fila agregada                    
                     int celda = dst.Tables[0].Rows.Count - 1;
@@ -227,7 +227,7 @@ namespace webBloques
                 }
                 dgvBloqueConsumo.DataSource = dst.Tables[0];
                 dgvBloqueConsumo.DataBind();
-                Application["_modoCancelar"] = 1;
+                Session["_modoCancelar"] = 1;
                 linkNuevo.Visible = false;
             }
             catch (Exception)
@@ -245,8 +245,8 @@ namespace webBloques
         {
             pEstado.Visible = false;
             int celda;            
-            int modoCancelar = Convert.ToInt32(Application["_modoCancelar"]);
-            dst = (DataSet)Application["_dstBloques"];
+            int modoCancelar = Convert.ToInt32(Session["_modoCancelar"]);
+            dst = (DataSet)Session["_dstBloques"];
             if (modoCancelar == 1)
                 dgvBloqueConsumo.EditIndex = -1;
             else
@@ -257,7 +257,7 @@ namespace webBloques
             
             dgvBloqueConsumo.DataSource = dst.Tables[0];
             dgvBloqueConsumo.DataBind();
-            Application["_modoCancelar"] = 1;
+            Session["_modoCancelar"] = 1;
             linkNuevo.Visible = true;
         }
         /// <summary>
@@ -270,7 +270,7 @@ namespace webBloques
             try
             {
                 pEstado.Visible = false;
-                dst = (DataSet)Application["_dstBloques"];
+                dst = (DataSet)Session["_dstBloques"];
                 if (dgvBloqueConsumo.EditIndex >= 0)
                 {
                     TextBox txtBloque = (TextBox)dgvBloqueConsumo.Rows[indice].FindControl("txtBloque");
@@ -319,9 +319,9 @@ namespace webBloques
                 //Despues de actualizado los datos en el Datagrid, actualiza en la base de datos                
                 ws.wmSaveBloqueConsumo(dst, isNull,_strspUser);
 
-                Application["_modoCancelar"] = 1;
+                Session["_modoCancelar"] = 1;
                 ConsultarBloqueConsumo();
-                Application["_dstBloques"] = ws.wmGetBloqueConsumo();
+                Session["_dstBloques"] = ws.wmGetBloqueConsumo();
             }
             catch (Exception)
             {

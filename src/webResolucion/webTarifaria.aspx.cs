@@ -39,7 +39,7 @@ namespace webResolucion
             try
             {
                 dst = ws.wmGetResolucion();
-                Application["_dstResolucion"] = dst;
+                Session["_dstResolucion"] = dst;
             }
             catch
             {
@@ -123,7 +123,7 @@ namespace webResolucion
                 }
 
                 HabilitarCampos(1);
-                dst = Application["_dstResolucion"] as DataSet;
+                dst = Session["_dstResolucion"] as DataSet;
                 dst.Tables[0].Rows[1].Delete();
                 dst.AcceptChanges();
 
@@ -139,7 +139,7 @@ namespace webResolucion
 
                 dst.AcceptChanges();
 
-                Application["_dstResolucion"] = dst;
+                Session["_dstResolucion"] = dst;
             }
             catch
             {
@@ -175,7 +175,7 @@ namespace webResolucion
         {
             try
             {
-                dst = Application["_dstResolucion"] as DataSet;
+                dst = Session["_dstResolucion"] as DataSet;
 
                 if (dpdTipo.SelectedIndex > 0)
                 {
@@ -212,7 +212,7 @@ namespace webResolucion
             try
             {
                 pEstado.Visible = false;
-                dst = Application["_dstResolucion"] as DataSet;
+                dst = Session["_dstResolucion"] as DataSet;
 
                 if ((txtDescripcion.Text == string.Empty) || (txtFecha.Text == string.Empty))
                 {
@@ -255,7 +255,7 @@ namespace webResolucion
                 dst.AcceptChanges();
                 ws.wmSaveResolucion(dst, _strspUser);
 
-                Application["_modoCancResolucion"] = 1;
+                Session["_modoCancResolucion"] = 1;
                 ConsultarResolucion();
                 DeshabilitarCampos();
             }

@@ -33,7 +33,7 @@ namespace webTarifa
             {
                 ObtieneResolucion();
                 ConsultarHidrante();
-                Application["_dstHidrantes"] = ws.wmGetHidrante();
+                Session["_dstHidrantes"] = ws.wmGetHidrante();
             }
         }
         private void ConsultarHidrante()
@@ -95,7 +95,7 @@ namespace webTarifa
         {
            pEstado.Visible = false;
             ConsultarHidrante();
-            Application["_dstHidrantes"] = ws.wmGetHidrante();
+            Session["_dstHidrantes"] = ws.wmGetHidrante();
         }
         protected void btnMenu_Click(object sender, EventArgs e)
         {
@@ -105,12 +105,12 @@ namespace webTarifa
         {
             try
             {
-                dst = Application["_dstHidrantes"] as DataSet;
+                dst = Session["_dstHidrantes"] as DataSet;
                 linkNuevo.Visible = false;
-                Application["_modoCancHidrantes"] = 2;
+                Session["_modoCancHidrantes"] = 2;
 
                 dst.Tables[0].Rows.Add();
-                Application["_dstHidrantes"] = dst;
+                Session["_dstHidrantes"] = dst;
 
                 dgvHidrantes.DataSource = dst.Tables[0];
 
@@ -134,7 +134,7 @@ namespace webTarifa
             try
             {
                 pEstado.Visible = false;
-                dst = Application["_dstHidrantes"] as DataSet;
+                dst = Session["_dstHidrantes"] as DataSet;
 
                 TextBox txtMonto = (TextBox)dgvHidrantes.Rows[_nIndex].FindControl("txtMonto");
 
@@ -147,12 +147,12 @@ namespace webTarifa
                 }
                 dst.Tables[0].Rows[_nIndex][1] = Convert.ToString(txtMonto.Text);
                 dst.Tables[0].AcceptChanges();
-                Application["_dstHidrantes"] = dst;
+                Session["_dstHidrantes"] = dst;
 
                 dgvHidrantes.EditIndex = -1;
                 dgvHidrantes.DataSource = dst.Tables[0];
                 dgvHidrantes.DataBind();
-                Application["_modoCancHidrantes"] = 1;
+                Session["_modoCancHidrantes"] = 1;
             }
             catch
             {
@@ -169,11 +169,11 @@ namespace webTarifa
                 dgvHidrantes.EditIndex = -1;
                 pEstado.Visible = false;
                 dgvHidrantes.EditIndex = e.NewEditIndex;
-                dst = Application["_dstHidrantes"] as DataSet;
+                dst = Session["_dstHidrantes"] as DataSet;
                 dgvHidrantes.DataSource = dst.Tables[0];
                 dgvHidrantes.DataBind();
 
-                int _modo = Convert.ToInt32(Application["_modoCancHidrantes"]);
+                int _modo = Convert.ToInt32(Session["_modoCancHidrantes"]);
 
             }
             catch
@@ -188,8 +188,8 @@ namespace webTarifa
 
             pEstado.Visible = false;
 
-            int _modo = Convert.ToInt32(Application["_modoCancHidrantes"]);
-            dst = Application["_dstHidrantes"] as DataSet;
+            int _modo = Convert.ToInt32(Session["_modoCancHidrantes"]);
+            dst = Session["_dstHidrantes"] as DataSet;
 
             if (_modo == 1) { dgvHidrantes.EditIndex = -1; }
             else
@@ -201,7 +201,7 @@ namespace webTarifa
 
             dgvHidrantes.DataSource = dst.Tables[0];
             dgvHidrantes.DataBind();
-            Application["_modoCancHidrantes"] = 1;
+            Session["_modoCancHidrantes"] = 1;
         }
         protected void GuardarTarifaHidrantes()
         {
@@ -209,7 +209,7 @@ namespace webTarifa
             try
             {
                 pEstado.Visible = false;
-                dst = Application["_dstHidrantes"] as DataSet;
+                dst = Session["_dstHidrantes"] as DataSet;
 
                 if (dst.Tables[0].Rows.Count == 0)
                 {
@@ -238,9 +238,9 @@ namespace webTarifa
 
 
 
-                Application["_modoCancHidrantes"] = 1;
+                Session["_modoCancHidrantes"] = 1;
                 ConsultarHidrante();
-            Application["_dstHidrantes"] = ws.wmGetHidrante();
+            Session["_dstHidrantes"] = ws.wmGetHidrante();
 
             }
             catch

@@ -47,6 +47,7 @@ namespace webMant.Pruebas
             bloques.Clic("Actualizar", ("txtBloque", "81 a 100"), ("txtMetros", "100"), ("txtRango", "20"));
             Assert.Contains("81 a 100 100 20", bloques.Texto);
 
+            new Navegador().Abrir("wfBloquesConsumo.aspx");
             bloques.Pulsar("btnGuardar");
             Assert.DoesNotContain("| No se", bloques.Texto);
             Assert.Contains("81 a 100 100 20", new Navegador().Abrir("wfBloquesConsumo.aspx").Texto);
@@ -81,7 +82,9 @@ namespace webMant.Pruebas
         public void HidranteCambiarElMonto()
         {
             Navegador hidrantes = new Navegador().Abrir("wfTarifaHidrantes.aspx").Clic("Editar");
-            hidrantes.Clic("Actualizar", ("txtMonto", "4100")).Pulsar("btnGuardar");
+            hidrantes.Clic("Actualizar", ("txtMonto", "4100"));
+            new Navegador().Abrir("wfTarifaHidrantes.aspx");
+            hidrantes.Pulsar("btnGuardar");
             Assert.DoesNotContain("| No se", hidrantes.Texto);
             Assert.Contains("Monto 4100", new Navegador().Abrir("wfTarifaHidrantes.aspx").Texto);
         }
@@ -91,8 +94,11 @@ namespace webMant.Pruebas
         {
             Navegador resoluciones = new Navegador().Abrir("wfResolucionTarifaria.aspx").Postback("dpdTipo", "", ("dpdTipo", "HID"));
             Assert.Contains("value=\"RE-0045-IE-2023\"", resoluciones.Html);
+            Navegador otro = new Navegador().Abrir("wfResolucionTarifaria.aspx");
 
-            resoluciones.Clic("Nueva").Postback("", "", ("imgFecha.x", "1"), ("imgFecha.y", "1")).Clic("15", ("txtDescripcion", "RE-0777-IE-2026"));
+            resoluciones.Clic("Nueva");
+            Assert.Contains("value=\"RE-0123-IE-2024\"", otro.Postback("dpdTipo", "", ("dpdTipo", "DORRIMEX")).Html);
+            resoluciones.Postback("", "", ("imgFecha.x", "1"), ("imgFecha.y", "1")).Clic("15", ("txtDescripcion", "RE-0777-IE-2026"));
             Assert.Contains("value=\"15/" + DateTime.Now.ToString("MM/yyyy") + "\"", resoluciones.Html);
             resoluciones.Pulsar("btnGuardar");
             Assert.DoesNotContain("| No se", resoluciones.Texto);
