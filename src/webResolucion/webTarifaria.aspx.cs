@@ -124,7 +124,7 @@ namespace webResolucion
 
                 HabilitarCampos(1);
                 dst = Session["_dstResolucion"] as DataSet;
-                dst.Tables[0].Rows[1].Delete();
+                for (int i = dst.Tables[0].Rows.Count - 1; i > 0; i--) { dst.Tables[0].Rows[i].Delete(); }
                 dst.AcceptChanges();
 
                 foreach (DataRow dr in dst.Tables[0].Rows)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace webMant.Pruebas
@@ -104,6 +105,26 @@ namespace webMant.Pruebas
             Assert.DoesNotContain("| No se", resoluciones.Texto);
 
             Assert.Matches("Resolución RE-0777-IE-2026 del día 15 de [a-z]+ del " + DateTime.Now.Year, new Navegador().Abrir("wfTarifaHidrantes.aspx").Texto);
+        }
+
+        [Fact]
+        public void ResolucionNuevaCuandoHayUnaSolaVigente()
+        {
+            string datos = Path.Combine(_aplicacion.Raiz, "stubs/servicios/App_Data/datos.xml");
+            string semilla = File.ReadAllText(datos);
+            try
+            {
+                File.WriteAllText(datos, Regex.Replace(semilla, @"<RESOLUCION>\s*<PKRESOLUCION>2<.*?</RESOLUCION>", string.Empty, RegexOptions.Singleline));
+                Navegador resoluciones = new Navegador().Abrir("wfResolucionTarifaria.aspx").Postback("dpdTipo", "", ("dpdTipo", "DORRIMEX")).Clic("Nueva");
+                Assert.DoesNotContain("| No se", resoluciones.Texto);
+
+                resoluciones.Postback("", "", ("imgFecha.x", "1"), ("imgFecha.y", "1")).Clic("15", ("txtDescripcion", "RE-0888-IE-2026")).Pulsar("btnGuardar");
+                Assert.Contains("Resolución RE-0888-IE-2026", new Navegador().Abrir("wfCategoriaTarifas.aspx").Texto);
+            }
+            finally
+            {
+                File.WriteAllText(datos, semilla);
+            }
         }
 
         [Fact]
