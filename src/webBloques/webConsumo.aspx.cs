@@ -253,6 +253,7 @@ namespace webBloques
             {
                 celda = dgvBloqueConsumo.Rows.Count - 1;
                 dst.Tables[0].Rows[celda].Delete();
+                dgvBloqueConsumo.EditIndex = -1;
             }
             
             dgvBloqueConsumo.DataSource = dst.Tables[0];

@@ -302,6 +302,7 @@ namespace webMontos
             {
                 FilaModoNuevo = dgvConsumoxCat.Rows.Count - 1;
                 dst.Tables[0].Rows[FilaModoNuevo].Delete();
+                dgvConsumoxCat.EditIndex = -1;
             }
 
             dgvConsumoxCat.DataSource = dst.Tables[0];

@@ -71,6 +71,10 @@ namespace webMant.Pruebas
             string antes = bloques.Texto;
             bloques.Clic("Nuevo bloque").Clic("Cancelar");
             Assert.Equal(antes, bloques.Texto);
+            Assert.DoesNotContain("| No se", bloques.Pulsar("btnGuardar").Texto);
+
+            Navegador montos = new Navegador().Abrir("wfMontosTarifarios.aspx").Postback("dpdCategorias", "", ("dpdCategorias", "Ordinaria"));
+            Assert.DoesNotContain("| No se", montos.Clic("Nuevo monto").Clic("Cancelar").Pulsar("btnGuardar").Texto);
         }
     }
 }
