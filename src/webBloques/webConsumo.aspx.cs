@@ -92,11 +92,11 @@ namespace webBloques
         /// </summary>
         protected void UsuarioDorriMex()
         {
-            string strspUser = Convert.ToString(Application["_Usuario"]);
+            string strspUser = Convert.ToString(Session["_Usuario"]);
             strspUser = UsuarioWeb(spSitio, strLista);
-            if ((string)Application.Get("_Usuario") == string.Empty)
+            if ((string)Session["_Usuario"] == string.Empty)
             {
-                Application["_Usuario"] = strspUser;
+                Session["_Usuario"] = strspUser;
             }
         }        
         #endregion

@@ -84,12 +84,12 @@ namespace webCategoria
         }
         protected void UsuarioDorriMex()
         {
-            string Usuario = System.Convert.ToString(Application["_Usuario"]);
+            string Usuario = System.Convert.ToString(Session["_Usuario"]);
             Usuario = wssh.UsuarioWeb(strSitio, strLista);
 
-            if ((string)Application.Get("_Usuario") == String.Empty)
+            if ((string)Session["_Usuario"] == String.Empty)
             {
-                Application["_Usuario"] = Usuario;
+                Session["_Usuario"] = Usuario;
             }
         }
 

@@ -40,7 +40,7 @@ namespace webMant_EstimacionTarifas
 
         protected void Session_Start(object sender, EventArgs e)
         {
-
+            Session["_Usuario"] = string.Empty;
         }
 
         protected void Application_BeginRequest(object sender, EventArgs e)

@@ -47,9 +47,9 @@ namespace webMantenimiento
         }
         protected void UsuarioDorriMex()
         {
-            string User = Convert.ToString(Application["_Usuario"]);
+            string User = Convert.ToString(Session["_Usuario"]);
             User = wssh.UsuarioWeb(strSitio, strLista);
-            if ((string)Application.Get("_Usuario") == string.Empty) { Application["_Usuario"] = User; }
+            if ((string)Session["_Usuario"] == string.Empty) { Session["_Usuario"] = User; }
 
         }
         protected void btnVerAcueductos_Click(object sender, EventArgs e)

@@ -98,12 +98,12 @@ namespace webMontos
         }
         protected void UsuarioDorriMex()
         {
-            string Usuario = System.Convert.ToString(Application["_Usuario"]);
+            string Usuario = System.Convert.ToString(Session["_Usuario"]);
             Usuario = UsuarioWeb(spSitio, strLista);
 
-            if ((string)Application.Get("_Usuario") == String.Empty)
+            if ((string)Session["_Usuario"] == String.Empty)
             {
-                Application["_Usuario"] = Usuario;
+                Session["_Usuario"] = Usuario;
             }
         }
 

@@ -49,9 +49,9 @@ namespace webResolucion
         }
         protected void UsuarioDorriMex()
         {
-            string User = Convert.ToString(Application["_Usuario"]);
+            string User = Convert.ToString(Session["_Usuario"]);
             User = UsuarioWeb(spSitio , strLista);
-            if ((string)Application.Get("_Usuario") == string.Empty) { Application["_Usuario"] = User; }
+            if ((string)Session["_Usuario"] == string.Empty) { Session["_Usuario"] = User; }
         }
         protected void btnGuardar_Click(object sender, EventArgs e)
         {

@@ -81,9 +81,9 @@ namespace webTarifa
         }
 			protected void UsuarioDorriMex()
 			{
-				string User = Convert.ToString(Application["_Usuario"]);
+				string User = Convert.ToString(Session["_Usuario"]);
 				User = UsuarioWeb(spSitio, strLista);
-				if ((string)Application.Get("_Usuario") == string.Empty) { Application["_Usuario"] = User; }
+				if ((string)Session["_Usuario"] == string.Empty) { Session["_Usuario"] = User; }
 
 			}
 			protected void btnEnviar_Click(object sender, EventArgs e)
