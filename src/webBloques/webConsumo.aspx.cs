@@ -376,7 +376,7 @@ namespace webBloques
             {                                
                 using (ClientContext ctx = new ClientContext(strSite))
                 {
-                    NetworkCredential TestCredentials = new NetworkCredential("spsadmin", "<password>");
+                    NetworkCredential TestCredentials = new NetworkCredential(ConfigurationManager.AppSettings["sps_Usuario"], ConfigurationManager.AppSettings["sps_Clave"]);
                     ctx.Credentials = TestCredentials; //Credenciales de acceso
                     List List1 = ctx.Web.Lists.GetByTitle(strList);
                     CamlQuery camlQuery = CamlQuery.CreateAllItemsQuery(1); //Obtiene el primer elemento de la lista.

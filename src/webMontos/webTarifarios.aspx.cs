@@ -500,7 +500,7 @@ namespace webMontos
             {
                 using (ClientContext ctxSite = new ClientContext(strSite))
                 {
-                    ctxSite.Credentials = new NetworkCredential("<usuario>", "<contraseña>");
+                    ctxSite.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["sps_Usuario"], ConfigurationManager.AppSettings["sps_Clave"]);
 
                     List olist = ctxSite.Web.Lists.GetByTitle(strList);
                     CamlQuery oQuery = CamlQuery.CreateAllItemsQuery(1);

@@ -255,7 +255,7 @@ namespace webTarifa
             {
                 using (ClientContext context = new ClientContext(strSite))
                 {
-                    context.Credentials = new System.Net.NetworkCredential("spsadmin", "SHAREPOINT_PASSWORD_PLACEHOLDER");
+                    context.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings["sps_Usuario"], ConfigurationManager.AppSettings["sps_Clave"]);
 
                     List oList = context.Web.Lists.GetByTitle(strList);
                     CamlQuery camlQuery = CamlQuery.CreateAllItemsQuery(1);
