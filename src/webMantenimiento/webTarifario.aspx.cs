@@ -64,6 +64,8 @@ namespace webMantenimiento
             }
             catch
             {
+                lblerror.Text = "| No se puede obtener las tarifas, verifique...";
+                pEstado.Visible = true;
             }
         }
         protected void btnVerAlcantarillados_Click(object sender, EventArgs e)
@@ -78,7 +80,8 @@ namespace webMantenimiento
             }
             catch
             {
-
+                lblerror.Text = "| No se puede obtener las tarifas, verifique...";
+                pEstado.Visible = true;
             }
         }
         protected void btnBloquesConsumo_Click(object sender, EventArgs e)
