@@ -178,11 +178,11 @@ namespace webMontos
                 dst.Tables[0].Rows.Add();
                 Session["_dstMontosTarifarios"] = dst;
                 dgvConsumoxCat.DataSource = dst.Tables[0];
-                int dt = dgvConsumoxCat.Rows.Count;
-                dgvConsumoxCat.EditIndex = dt;
+                int fila = dgvConsumoxCat.Rows.Count;
+                dgvConsumoxCat.EditIndex = fila;
                 dgvConsumoxCat.DataBind();
 
-                LlenarBloquesConsumo(dt);
+                LlenarBloquesConsumo(fila);
             }
             catch (Exception exc)
             {
@@ -199,7 +199,7 @@ namespace webMontos
         protected void dgvConsumoxCat_GuardarRegistro(object sender, GridViewUpdateEventArgs e)
         {
 
-            int dt = e.RowIndex;
+            int fila = e.RowIndex;
 
             try
             {
@@ -207,19 +207,19 @@ namespace webMontos
 
                 dst = (Session["_dstMontosTarifarios"] as DataSet);
 
-                if (ValidaFilaEdicion(dt))
+                if (ValidaFilaEdicion(fila))
                     return;
 
-                DropDownList dpdBloque = (DropDownList)dgvConsumoxCat.Rows[dt].FindControl("dpdBloque");
-                TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAcudt");
-                TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAlctd");
+                DropDownList dpdBloque = (DropDownList)dgvConsumoxCat.Rows[fila].FindControl("dpdBloque");
+                TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[fila].FindControl("txtMontoAcudt");
+                TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[fila].FindControl("txtMontoAlctd");
 
-                dst.Tables[0].Rows[dt][4] = Convert.ToString(dpdBloque.SelectedValue);
+                dst.Tables[0].Rows[fila][4] = Convert.ToString(dpdBloque.SelectedValue);
 
                 string thousandsSeparator = (txtMontoAcudt.Text.IndexOf(",") > -1) ? "," : ".";
-                dst.Tables[0].Rows[dt][6] = Convert.ToInt32(txtMontoAcudt.Text.Replace(thousandsSeparator, ""));
+                dst.Tables[0].Rows[fila][6] = Convert.ToInt32(txtMontoAcudt.Text.Replace(thousandsSeparator, ""));
                 thousandsSeparator = (txtMontoAlctd.Text.IndexOf(",") > -1) ? "," : ".";
-                dst.Tables[0].Rows[dt][7] = Convert.ToInt32(txtMontoAlctd.Text.Replace(thousandsSeparator, ""));
+                dst.Tables[0].Rows[fila][7] = Convert.ToInt32(txtMontoAlctd.Text.Replace(thousandsSeparator, ""));
 
                 dst.Tables[0].AcceptChanges();
 
@@ -260,8 +260,8 @@ namespace webMontos
                 {
                     if (!this.linkNuevo.Visible)
                     {
-                        int dt = dst.Tables[0].Rows.Count - 1;
-                        dst.Tables[0].Rows[dt].Delete();
+                        int fila = dst.Tables[0].Rows.Count - 1;
+                        dst.Tables[0].Rows[fila].Delete();
                         dst.Tables[0].AcceptChanges();
                     }
                 }
@@ -289,7 +289,7 @@ namespace webMontos
         /// <param name="e"></param>
         protected void dgvConsumoxCat_CancelarEdicion(object sender, GridViewCancelEditEventArgs e)
         {
-            int dt, FilaModoNuevo;
+            int FilaModoNuevo;
 
             int modoCanc = Convert.ToInt32(Session["_modoCancConsumoXCat"]);
             dst = (Session["_dstMontosTarifarios"] as DataSet);
@@ -367,7 +367,7 @@ namespace webMontos
         /// </summary>
         protected void GuardarMontosTarifarios()
         {
-            int dt = dgvConsumoxCat.EditIndex;
+            int fila = dgvConsumoxCat.EditIndex;
 
             try
             {
@@ -377,11 +377,11 @@ namespace webMontos
 
                 if (dgvConsumoxCat.EditIndex >= 0)
                 {
-                    DropDownList dpdBloque = (DropDownList)dgvConsumoxCat.Rows[dt].FindControl("dpdBloque");
-                    TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAcudt");
-                    TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[dt].FindControl("txtMontoAlctd");
+                    DropDownList dpdBloque = (DropDownList)dgvConsumoxCat.Rows[fila].FindControl("dpdBloque");
+                    TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[fila].FindControl("txtMontoAcudt");
+                    TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[fila].FindControl("txtMontoAlctd");
 
-                    if (ValidaFilaEdicion(dt))
+                    if (ValidaFilaEdicion(fila))
                         return;
 
                     if (dpdBloque.Text == string.Empty)
@@ -408,9 +408,9 @@ namespace webMontos
                         return;
                     }
 
-                    dst.Tables[0].Rows[dt][4] = Convert.ToString(dpdBloque.SelectedValue.ToString());
-                    dst.Tables[0].Rows[dt][6] = Convert.ToString(txtMontoAcudt.Text);
-                    dst.Tables[0].Rows[dt][7] = Convert.ToString(txtMontoAlctd.Text);
+                    dst.Tables[0].Rows[fila][4] = Convert.ToString(dpdBloque.SelectedValue.ToString());
+                    dst.Tables[0].Rows[fila][6] = Convert.ToString(txtMontoAcudt.Text);
+                    dst.Tables[0].Rows[fila][7] = Convert.ToString(txtMontoAlctd.Text);
                 }
 
                 foreach (DataRow dr in dst.Tables[0].Rows)
