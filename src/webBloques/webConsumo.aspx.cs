@@ -221,8 +221,8 @@ namespace webBloques
                 dst = (DataSet)Session["_dstBloques"];
                 if ((modoCancelar == 2) && (!linkNuevo.Visible))
                 {   //Realiza la cancelación paso a paso y borra la ultima fila agregada                    
-                    int celda = dst.Tables[0].Rows.Count - 1;
-                    dst.Tables[0].Rows[celda].Delete();
+                    int ultimaFila = dst.Tables[0].Rows.Count - 1;
+                    dst.Tables[0].Rows[ultimaFila].Delete();
                     dst.Tables[0].AcceptChanges();                    
                 }
                 dgvBloqueConsumo.DataSource = dst.Tables[0];
@@ -244,15 +244,15 @@ namespace webBloques
         protected void dgvBloqueConsumo_CancelarEdicion(object sender, GridViewCancelEditEventArgs e)
         {
             pEstado.Visible = false;
-            int celda;            
+            int ultimaFila;            
             int modoCancelar = Convert.ToInt32(Session["_modoCancelar"]);
             dst = (DataSet)Session["_dstBloques"];
             if (modoCancelar == 1)
                 dgvBloqueConsumo.EditIndex = -1;
             else
             {
-                celda = dgvBloqueConsumo.Rows.Count - 1;
-                dst.Tables[0].Rows[celda].Delete();
+                ultimaFila = dgvBloqueConsumo.Rows.Count - 1;
+                dst.Tables[0].Rows[ultimaFila].Delete();
                 dgvBloqueConsumo.EditIndex = -1;
             }
             
@@ -266,7 +266,7 @@ namespace webBloques
         /// </summary>
         protected void GuardarBloqueConsumo()
         {
-            int isNull = 1;
+            int modoAcceso = 1;
             int indice = dgvBloqueConsumo.EditIndex;
             try
             {
@@ -313,12 +313,12 @@ namespace webBloques
                 {
                     if (dr[0] == DBNull.Value)
                     {
-                        isNull = 0;
+                        modoAcceso = 0;
                         break;
                     }
                 }
                 //Despues de actualizado los datos en el Datagrid, actualiza en la base de datos                
-                ws.wmSaveBloqueConsumo(dst, isNull,_strspUser);
+                ws.wmSaveBloqueConsumo(dst, modoAcceso,_strspUser);
 
                 Session["_modoCancelar"] = 1;
                 ConsultarBloqueConsumo();
@@ -378,12 +378,12 @@ namespace webBloques
                 {
                     NetworkCredential TestCredentials = new NetworkCredential(ConfigurationManager.AppSettings["sps_Usuario"], ConfigurationManager.AppSettings["sps_Clave"]);
                     ctx.Credentials = TestCredentials; //Credenciales de acceso
-                    List List1 = ctx.Web.Lists.GetByTitle(strList);
+                    List oList = ctx.Web.Lists.GetByTitle(strList);
                     CamlQuery camlQuery = CamlQuery.CreateAllItemsQuery(1); //Obtiene el primer elemento de la lista.
-                    Microsoft.SharePoint.Client.ListItemCollection Items = List1.GetItems(camlQuery);
-                    ctx.Load(Items);
+                    Microsoft.SharePoint.Client.ListItemCollection listItems = oList.GetItems(camlQuery);
+                    ctx.Load(listItems);
                     ctx.ExecuteQuery();
-                    foreach (Microsoft.SharePoint.Client.ListItem item in Items)
+                    foreach (Microsoft.SharePoint.Client.ListItem item in listItems)
                     {
                         _strspUser = item["Usuario"].ToString();
                         //Elimina el elemento de la lista
