@@ -92,8 +92,7 @@ namespace webBloques
         /// </summary>
         protected void UsuarioDorriMex()
         {
-            string strspUser = Convert.ToString(Session["_Usuario"]);
-            strspUser = UsuarioWeb(spSitio, strLista);
+            string strspUser = UsuarioWeb(spSitio, strLista);
             if ((string)Session["_Usuario"] == string.Empty)
             {
                 Session["_Usuario"] = strspUser;
@@ -147,8 +146,7 @@ namespace webBloques
                 //Guarda los datos en la sesión nuevamente                
                 Session["_dstBloques"] = dst;
                 dgvBloqueConsumo.DataSource = dst.Tables[0];
-                int celda = this.dgvBloqueConsumo.Rows.Count;
-                dgvBloqueConsumo.EditIndex = celda;
+                dgvBloqueConsumo.EditIndex = dgvBloqueConsumo.Rows.Count;
                 dgvBloqueConsumo.DataBind();
                 linkNuevo.Visible = false;
             }
@@ -376,8 +374,7 @@ namespace webBloques
             {                                
                 using (ClientContext ctx = new ClientContext(strSite))
                 {
-                    NetworkCredential TestCredentials = new NetworkCredential(ConfigurationManager.AppSettings["sps_Usuario"], ConfigurationManager.AppSettings["sps_Clave"]);
-                    ctx.Credentials = TestCredentials; //Credenciales de acceso
+                    ctx.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["sps_Usuario"], ConfigurationManager.AppSettings["sps_Clave"]); //Credenciales de acceso
                     List oList = ctx.Web.Lists.GetByTitle(strList);
                     CamlQuery camlQuery = CamlQuery.CreateAllItemsQuery(1); //Obtiene el primer elemento de la lista.
                     Microsoft.SharePoint.Client.ListItemCollection listItems = oList.GetItems(camlQuery);

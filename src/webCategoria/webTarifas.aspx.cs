@@ -84,8 +84,7 @@ namespace webCategoria
         }
         protected void UsuarioDorriMex()
         {
-            string Usuario = System.Convert.ToString(Session["_Usuario"]);
-            Usuario = wssh.UsuarioWeb(strSitio, strLista);
+            string Usuario = wssh.UsuarioWeb(strSitio, strLista);
 
             if ((string)Session["_Usuario"] == String.Empty)
             {

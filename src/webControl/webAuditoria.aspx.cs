@@ -61,8 +61,7 @@ namespace webControl
         }
         protected void UsuarioDorriMex()
         {
-            string Usuario = System.Convert.ToString(Session["_Usuario"]);
-            Usuario = wssh.UsuarioWeb(strSitio, strLista);
+            string Usuario = wssh.UsuarioWeb(strSitio, strLista);
 
             if ((string)Session["_Usuario"] == String.Empty)
             {

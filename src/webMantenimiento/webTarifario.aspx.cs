@@ -47,8 +47,7 @@ namespace webMantenimiento
         }
         protected void UsuarioDorriMex()
         {
-            string User = Convert.ToString(Session["_Usuario"]);
-            User = wssh.UsuarioWeb(strSitio, strLista);
+            string User = wssh.UsuarioWeb(strSitio, strLista);
             if ((string)Session["_Usuario"] == string.Empty) { Session["_Usuario"] = User; }
 
         }

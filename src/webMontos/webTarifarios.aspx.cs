@@ -98,8 +98,7 @@ namespace webMontos
         }
         protected void UsuarioDorriMex()
         {
-            string Usuario = System.Convert.ToString(Session["_Usuario"]);
-            Usuario = UsuarioWeb(spSitio, strLista);
+            string Usuario = UsuarioWeb(spSitio, strLista);
 
             if ((string)Session["_Usuario"] == String.Empty)
             {

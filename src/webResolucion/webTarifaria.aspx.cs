@@ -49,8 +49,7 @@ namespace webResolucion
         }
         protected void UsuarioDorriMex()
         {
-            string User = Convert.ToString(Session["_Usuario"]);
-            User = UsuarioWeb(spSitio , strLista);
+            string User = UsuarioWeb(spSitio , strLista);
             if ((string)Session["_Usuario"] == string.Empty) { Session["_Usuario"] = User; }
         }
         protected void btnGuardar_Click(object sender, EventArgs e)
@@ -223,9 +222,7 @@ namespace webResolucion
                     else if (txtFecha.Text == string.Empty) { txtFecha.Focus(); return; }
                 }
 
-                int _nRregs = dst.Tables[0].Rows.Count;
-
-                if (_nRregs > 1)
+                if (dst.Tables[0].Rows.Count > 1)
                 {
                     foreach (DataRow dr in dst.Tables[0].Rows)
                     {

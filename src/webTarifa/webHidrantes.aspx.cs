@@ -81,8 +81,7 @@ namespace webTarifa
         }
 			protected void UsuarioDorriMex()
 			{
-				string User = Convert.ToString(Session["_Usuario"]);
-				User = UsuarioWeb(spSitio, strLista);
+				string User = UsuarioWeb(spSitio, strLista);
 				if ((string)Session["_Usuario"] == string.Empty) { Session["_Usuario"] = User; }
 
 			}
@@ -114,9 +113,7 @@ namespace webTarifa
 
                 dgvHidrantes.DataSource = dst.Tables[0];
 
-                int _nRegs = dgvHidrantes.Rows.Count;
-
-                dgvHidrantes.EditIndex = _nRegs;
+                dgvHidrantes.EditIndex = dgvHidrantes.Rows.Count;
                 dgvHidrantes.DataBind();
             }
             catch
@@ -172,8 +169,6 @@ namespace webTarifa
                 dst = Session["_dstHidrantes"] as DataSet;
                 dgvHidrantes.DataSource = dst.Tables[0];
                 dgvHidrantes.DataBind();
-
-                int _modo = Convert.ToInt32(Session["_modoCancHidrantes"]);
 
             }
             catch
