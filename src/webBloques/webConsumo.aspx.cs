@@ -179,7 +179,7 @@ namespace webBloques
                 TextBox txtRango = (TextBox)dgvBloqueConsumo.Rows[fila].FindControl("txtRango");
 
                 //Guarda la información en el dataset actual
-                dst.Tables[0].Rows[fila][1] = Convert.ToString(txtBloque.Text);
+                dst.Tables[0].Rows[fila][1] = txtBloque.Text;
                 dst.Tables[0].Rows[fila][2] = Convert.ToInt32(txtMetros.Text);
                 dst.Tables[0].Rows[fila][3] = Convert.ToInt32(txtRango.Text);
 
@@ -300,9 +300,9 @@ namespace webBloques
                         txtRango.Focus();
                         return;
                     }
-                    dst.Tables[0].Rows[indice][1] = Convert.ToString(txtBloque.Text);
-                    dst.Tables[0].Rows[indice][2] = Convert.ToString(txtMetros.Text);
-                    dst.Tables[0].Rows[indice][3] = Convert.ToString(txtRango.Text);                    
+                    dst.Tables[0].Rows[indice][1] = txtBloque.Text;
+                    dst.Tables[0].Rows[indice][2] = txtMetros.Text;
+                    dst.Tables[0].Rows[indice][3] = txtRango.Text;                    
                     dst.Tables[0].AcceptChanges();
                 }
 

@@ -34,8 +34,8 @@ namespace webControl
         /// </summary>
         private void CargarFechas()
         {
-            int anno = Convert.ToInt32(DateTime.Today.Year);
-            int inicio = Convert.ToInt32(2014);
+            int anno = DateTime.Today.Year;
+            int inicio = 2014;
 
             dpdAnno.Items.Clear();
 
@@ -158,7 +158,7 @@ namespace webControl
         /// </summary>
         private void ConsultarAuditoria()
         {
-            string auxUsuario = System.Convert.ToString(txtUsuario.Text);
+            string auxUsuario = txtUsuario.Text;
             int auxMes = dpdMes.SelectedIndex;
             int auxAnno = System.Convert.ToInt32(dpdAnno.SelectedValue);
 

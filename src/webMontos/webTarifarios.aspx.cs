@@ -213,7 +213,7 @@ namespace webMontos
                 TextBox txtMontoAcudt = (TextBox)dgvConsumoxCat.Rows[fila].FindControl("txtMontoAcudt");
                 TextBox txtMontoAlctd = (TextBox)dgvConsumoxCat.Rows[fila].FindControl("txtMontoAlctd");
 
-                dst.Tables[0].Rows[fila][4] = Convert.ToString(dpdBloque.SelectedValue);
+                dst.Tables[0].Rows[fila][4] = dpdBloque.SelectedValue;
 
                 string thousandsSeparator = (txtMontoAcudt.Text.IndexOf(",") > -1) ? "," : ".";
                 dst.Tables[0].Rows[fila][6] = Convert.ToInt32(txtMontoAcudt.Text.Replace(thousandsSeparator, ""));
@@ -407,9 +407,9 @@ namespace webMontos
                         return;
                     }
 
-                    dst.Tables[0].Rows[fila][4] = Convert.ToString(dpdBloque.SelectedValue.ToString());
-                    dst.Tables[0].Rows[fila][6] = Convert.ToString(txtMontoAcudt.Text);
-                    dst.Tables[0].Rows[fila][7] = Convert.ToString(txtMontoAlctd.Text);
+                    dst.Tables[0].Rows[fila][4] = dpdBloque.SelectedValue;
+                    dst.Tables[0].Rows[fila][6] = txtMontoAcudt.Text;
+                    dst.Tables[0].Rows[fila][7] = txtMontoAlctd.Text;
                 }
 
                 foreach (DataRow dr in dst.Tables[0].Rows)

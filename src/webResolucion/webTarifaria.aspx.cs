@@ -228,7 +228,7 @@ namespace webResolucion
                     {
                         if (dr["TIPORESOLUCION"].ToString() == dpdTipo.SelectedValue)
                         {
-                            dr["DESCRIPCIONRESOLUCION"] = Convert.ToString(txtDescripcion.Text);
+                            dr["DESCRIPCIONRESOLUCION"] = txtDescripcion.Text;
                             dr["FECHARESOLUCION"] = Convert.ToDateTime(txtFecha.Text);
                             break;
 
@@ -241,8 +241,8 @@ namespace webResolucion
                     foreach (DataRow dr in dst.Tables[0].Rows)
                     {
 
-                        dr["TIPORESOLUCION"] = Convert.ToString(dpdTipo.SelectedValue);
-                        dr["DESCRIPCIONRESOLUCION"] = Convert.ToString(txtDescripcion.Text);
+                        dr["TIPORESOLUCION"] = dpdTipo.SelectedValue;
+                        dr["DESCRIPCIONRESOLUCION"] = txtDescripcion.Text;
                         dr["FECHARESOLUCION"] = Convert.ToDateTime(txtFecha.Text);
                         break;
 

@@ -142,7 +142,7 @@ namespace webTarifa
                     txtMonto.Focus();
                     return;
                 }
-                dst.Tables[0].Rows[_nIndex][1] = Convert.ToString(txtMonto.Text);
+                dst.Tables[0].Rows[_nIndex][1] = txtMonto.Text;
                 dst.Tables[0].AcceptChanges();
                 Session["_dstHidrantes"] = dst;
 
@@ -225,7 +225,7 @@ namespace webTarifa
                     txtMonto.Focus();
                     return;
                 }
-                    dst.Tables[0].Rows[0][1] = Convert.ToString(txtMonto.Text);
+                    dst.Tables[0].Rows[0][1] = txtMonto.Text;
                     dst.Tables[0].AcceptChanges();
 
                 }
